@@ -152,6 +152,7 @@ public class FPSPlayer : MonoBehaviour {
                         moveForward = true;
                         moveBack = false;
                         strafeLeft = false;
+                        strafeRight = false;
                     }else
                     {
                         moveBack = true;

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Turns a bullet's collision into a kill: removes the zombie that was hit, spawns that zombie's
-/// body or head effect, plays a death sound and later adds to enemycount.
+/// body or head effect, plays a death sound and later adds to enemycount, completing the mission
+/// when no zombie is left.
 /// </summary>
 public class collision : MonoBehaviour
 {
@@ -424,12 +425,14 @@ public class collision : MonoBehaviour
 
 
     /// <summary>
-    /// Runs on a delay set by Invoke. It adds one kill, then cancels every enemycountin call still
-    /// pending on this component.
+    /// Runs on a delay set by Invoke. It adds one kill, completes the mission once no object tagged
+    /// "Enemy" is left, then cancels every enemycountin call still pending on this component.
     /// </summary>
     void enemycountin()
     {
         enemycount++;
+        if (GameObject.FindWithTag("Enemy") == null)
+            SimpleGUI.missioncomplete = true;
         CancelInvoke("enemycountin");
     }
 }

@@ -199,6 +199,7 @@ public class Menu : MonoBehaviour
                     PlayButtonSound();
 
                     sharebtncall = true;
+                    SocialNetworks.ShareURL("VR Zombies Warrior Shooter: ", "https://play.google.com/store/apps/details?id=com.example.zombies.warrior.shooter");
                 }
 
                 if (GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.85f, Screen.width * 0.2f, Screen.width * 0.2f * 164 / 602), texApp, mySkin.customStyles[0]))
