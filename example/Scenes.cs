@@ -84,7 +84,7 @@ public static class Scenes
 			ZombieAI ai = zombie.AddComponent<ZombieAI> ();
 			ai.AttackDistance = 3.5f;
 			ai.MoveDistance = 18;
-			Box (Make ("Bip01 Head", z.Item2, 1.8f, z.Item3, zombie), 0.4f, 0.4f, 0.4f, false);
+			Box (Make ("Bip01 Head", z.Item2, 2, z.Item3, zombie), 0.4f, 0.4f, 0.4f, false);
 		}
 
 		GameObject bullet = Make ("Bullet", 30, 1, -30, null);
