@@ -34,7 +34,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Engine.mouse; } }
 		public static int touchCount { get { return Engine.touches.Count; } }
 		public static Touch GetTouch (int index) { return Engine.touches [index]; }
-		public static bool GetKey (KeyCode key) { return key != KeyCode.None && Engine.held.Contains (key); }
+		public static bool GetKey (KeyCode key) { return Engine.held.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return Engine.pressed.Contains (key); }
 		public static bool GetMouseButton (int button) { return GetKey (KeyCode.Mouse0 + button); }
 

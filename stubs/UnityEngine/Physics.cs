@@ -40,14 +40,12 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Collider thisCollider;
 		public Collider otherCollider;
 	}
 
 	public class Collision
 	{
 		public ContactPoint[] contacts;
-		public Collider collider;
 		// The object that was hit: its rigidbody's, or else the collider's own.
 		public Transform transform;
 	}
@@ -55,8 +53,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 
 	public struct Ray
@@ -97,7 +93,7 @@ namespace UnityEngine
 				Vector3 a = box.min, b = box.max;
 				if (Slab (origin.x, d.x, a.x, b.x, ref near, ref far) && Slab (origin.y, d.y, a.y, b.y, ref near, ref far) && Slab (origin.z, d.z, a.z, b.z, ref near, ref far)) {
 					best = near;
-					hitInfo = new RaycastHit { collider = box, point = origin + d * near, distance = near };
+					hitInfo = new RaycastHit { collider = box };
 				}
 			}
 			return hitInfo.collider != null;
@@ -144,8 +140,8 @@ namespace UnityEngine
 						Engine.Send (b.gameObject, "OnTriggerEnter", a);
 					} else {
 						Vector3 point = (lo + hi) / 2;
-						Engine.Send (a.gameObject, "OnCollisionEnter", Hit (a, b, point));
-						Engine.Send (b.gameObject, "OnCollisionEnter", Hit (b, a, point));
+						Engine.Send (a.gameObject, "OnCollisionEnter", Hit (b, point));
+						Engine.Send (b.gameObject, "OnCollisionEnter", Hit (a, point));
 					}
 				}
 			foreach (var pair in touching.Where (p => !now.Contains (p) && p.Item1 && p.Item2 && (p.Item1.isTrigger || p.Item2.isTrigger)))
@@ -156,12 +152,11 @@ namespace UnityEngine
 			touching = now;
 		}
 
-		static Collision Hit (Collider self, Collider other, Vector3 point)
+		static Collision Hit (Collider other, Vector3 point)
 		{
 			Rigidbody body = Body (other);
 			return new Collision {
-				contacts = new[] { new ContactPoint { point = point, thisCollider = self, otherCollider = other } },
-				collider = other,
+				contacts = new[] { new ContactPoint { point = point, otherCollider = other } },
 				transform = body ? body.transform : other.transform
 			};
 		}
