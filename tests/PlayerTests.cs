@@ -52,6 +52,14 @@ public class FPSPlayerTests
 		Play.Level ("True");
 		Host.Wait (0.5f);
 		Assert.True (Play.At ("Player").z > 1.5f);
+		Host.Key (KeyCode.Escape);
+		Host.Frames (2);
+		float z = Play.At ("Player").z;
+		Host.Wait (1);
+		Assert.Equal (z, Play.At ("Player").z, 3);
+		Host.Key (KeyCode.Escape);
+		Host.Wait (1);
+		Assert.True (Play.At ("Player").z > z + 1.5f);
 	}
 
 	[Fact]

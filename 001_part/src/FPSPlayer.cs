@@ -115,10 +115,10 @@ public class FPSPlayer : MonoBehaviour {
             var playerWeaponsScript = weaponObj.GetComponent<PlayerWeapons>() as PlayerWeapons; //need this to see if were switching classes
 		    var newWeaponCameraScript = (playerWeaponsScript.weaponOrder[playerWeaponsScript.childNum].GetComponent<WeaponBehavior>() as WeaponBehavior); //used to enable crosshair if pistol, enabled for all others
 
-            // In dual mode the player always walks forward unless paused, won or dead.
-            if (PlayerPrefs.GetString("DualMode")=="True" && !SimpleGUI.IsPause && !SimpleGUI.victory && !SimpleGUI.playerdeath)
+            // In dual mode the player walks forward unless paused, won or dead, and stands still then.
+            if (PlayerPrefs.GetString("DualMode")=="True")
             {
-                moveForward = true;
+                moveForward = !SimpleGUI.IsPause && !SimpleGUI.victory && !SimpleGUI.playerdeath;
             }
 
             #region MobileControls
