@@ -169,7 +169,7 @@ namespace UnityEngine
 			return b;
 		}
 
-		public static void print (object message) { Debug.Log (Convert.ToString (message, System.Globalization.CultureInfo.InvariantCulture)); }
+		public static void print (object message) { Debug.Log (message); }
 
 		public void Invoke (string methodName, float time) { Engine.routines.Add (new Routine { owner = this, invoke = methodName, at = Time.time + time }); }
 

@@ -67,8 +67,11 @@ namespace UnityEngine
 
 		public static void IgnoreLayerCollision (int layer1, int layer2)
 		{
-			ignored.Add (Tuple.Create (Math.Min (layer1, layer2), Math.Max (layer1, layer2)));
+			ignored.Add (Layers (layer1, layer2));
 		}
+
+		// The pair of layers, in either order.
+		static Tuple<int, int> Layers (int layer1, int layer2) { return Tuple.Create (Math.Min (layer1, layer2), Math.Max (layer1, layer2)); }
 
 		static List<BoxCollider> Boxes ()
 		{
@@ -129,7 +132,7 @@ namespace UnityEngine
 					Rigidbody ra = Body (a), rb = Body (b);
 					Vector3 lo = Max (a.min, b.min), hi = Min (a.max, b.max);
 					if (ra == rb || lo.x >= hi.x || lo.y >= hi.y || lo.z >= hi.z
-						|| ignored.Contains (Tuple.Create (Math.Min (a.gameObject.layer, b.gameObject.layer), Math.Max (a.gameObject.layer, b.gameObject.layer))))
+						|| ignored.Contains (Layers (a.gameObject.layer, b.gameObject.layer)))
 						continue;
 					var pair = Tuple.Create (a, b);
 					now.Add (pair);
