@@ -54,7 +54,7 @@ namespace UnityEngine
 			Engine.drawn = new List<string> ();
 			Event.current = new Event { repaint = true, mousePosition = new Vector2 (Engine.mouse.x, Screen.height - Engine.mouse.y) };
 			Engine.Broadcast ("OnGUI");
-			foreach (UI.Text t in Engine.Tree ().SelectMany (g => g.components.OfType<UI.Text> ()))
+			foreach (UI.Text t in Engine.All<UI.Text> ())
 				Engine.drawn.Add ("text " + t.name + ": " + t.text);
 		}
 

@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		static List<BoxCollider> Boxes ()
 		{
-			return Engine.Tree ().SelectMany (g => g.components.OfType<BoxCollider> ()).Where (b => b.enabled).ToList ();
+			return Engine.All<BoxCollider> ().Where (b => b.enabled).ToList ();
 		}
 
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
