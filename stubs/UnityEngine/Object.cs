@@ -144,8 +144,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			for (Transform t = transform; t != null; t = t.parent)
-				foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour> ().ToList ())
-					received |= Engine.Call (b, methodName).Item1;
+				received |= Engine.Send (t.gameObject, methodName, null);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.Log ("error: SendMessage " + methodName + " has no receiver");
 		}
