@@ -5,12 +5,6 @@ using Xunit;
 // "screen" prints at 1280x720.
 public class SimpleGUITests
 {
-	static void Kill (string zombie)
-	{
-		Host.Find ("Bullet").transform.position = Play.At (zombie) + new Vector3 (0, 1, 0);
-		Host.Frames (2);
-	}
-
 	[Fact]
 	public void PauseShowsAdsAndResumeBringsTheGameBack ()
 	{
@@ -76,7 +70,7 @@ public class SimpleGUITests
 	{
 		Play.Level ("False", "FatZombie1");
 		PlayerPrefs.SetInt ("Mission", 1);
-		Kill ("FatZombie1");
+		Play.Kill ("FatZombie1");
 		Host.Wait (1.6f);
 		Assert.True (SimpleGUI.victory);
 		Assert.Equal (2, PlayerPrefs.GetInt ("Mission"));
@@ -92,7 +86,7 @@ public class SimpleGUITests
 	{
 		Play.Level ("False", "FatZombie1");
 		PlayerPrefs.SetInt ("Mission", 5);
-		Kill ("FatZombie1");
+		Play.Kill ("FatZombie1");
 		Host.Wait (1.6f);
 		Assert.Equal (6, PlayerPrefs.GetInt ("Mission"));
 		Assert.False (Play.Drawn ("button style25"));
@@ -105,7 +99,7 @@ public class SimpleGUITests
 	public void VictoryInDualModeGoesToTheAdScene ()
 	{
 		Play.Level ("True", "FatZombie1");
-		Kill ("FatZombie1");
+		Play.Kill ("FatZombie1");
 		Host.Wait (1.6f);
 		Assert.Equal ("adScene", Application.loadedLevelName);
 	}
@@ -197,8 +191,7 @@ public class CollisionTests
 	public void BodyHitKillsWithEffectAndSoundAndCountsLater ()
 	{
 		Play.Level ("False", "FatZombie1", "FemaleZombie1");
-		Host.Find ("Bullet").transform.position = Play.At ("FatZombie1") + new Vector3 (0, 1, 0);
-		Host.Frames (2);
+		Play.Kill ("FatZombie1");
 		Assert.Null (Host.Find ("FatZombie1"));
 		Assert.NotNull (Host.Find ("fatzombie1a(Clone)"));
 		Assert.True (Play.Logged ("sound: fatdeath1"));
@@ -228,8 +221,7 @@ public class CollisionTests
 	{
 		Play.Level ("False", "FatZombie1");
 		PlayerPrefs.SetString ("SoundOn", "False");
-		Host.Find ("Bullet").transform.position = Play.At ("FatZombie1") + new Vector3 (0, 1, 0);
-		Host.Frames (2);
+		Play.Kill ("FatZombie1");
 		Assert.Null (Host.Find ("FatZombie1"));
 		Assert.False (Play.Logged ("sound: fatdeath1"));
 	}

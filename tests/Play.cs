@@ -30,6 +30,13 @@ static class Play
 		return Host.Find ("Player").GetComponent<FPSPlayer> ();
 	}
 
+	// The bullet onto the zombie's body, then two frames for the hit.
+	public static void Kill (string zombie)
+	{
+		Host.Find ("Bullet").transform.position = At (zombie) + new Vector3 (0, 1, 0);
+		Host.Frames (2);
+	}
+
 	public static bool Logged (string line) { return Engine.log.Contains (line); }
 	public static int Count (string line) { return Engine.log.Count (l => l == line); }
 	public static bool Drawn (string start) { return Engine.drawn.Any (d => d.StartsWith (start)); }
