@@ -27,6 +27,22 @@ public class SimpleGUITests
 	}
 
 	[Fact]
+	public void PauseStopsTheGameUntilResumed ()
+	{
+		Play.Level ("False");
+		Host.Touch (300, 540, 0, 0);
+		Host.Wait (0.5f);
+		Host.Key (KeyCode.Escape);
+		Host.Frames (1);
+		float x = Play.At ("Player").x;
+		Host.Wait (1);
+		Assert.Equal (x, Play.At ("Player").x, 3);
+		Host.Key (KeyCode.Escape);
+		Host.Wait (0.5f);
+		Assert.True (Play.At ("Player").x > x + 1);
+	}
+
+	[Fact]
 	public void RestartReloadsWithTheMissionTheLevelBeganWithAndMenuLeaves ()
 	{
 		Play.Level ("False");

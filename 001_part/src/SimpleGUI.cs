@@ -169,6 +169,9 @@ public class SimpleGUI : MonoBehaviour
 								GameObject.Find ("polySurface3").GetComponent<MeshRenderer> ().enabled = true;
                     
 								AudioListener.volume = 1;
+								if (PlayerPrefs.GetString ("MusicOn") == "False" && PlayerPrefs.GetString ("SoundOn") == "False") {
+										AudioListener.volume = 0;
+								}
 								if (PlayerPrefs.GetString ("DualMode") == "False") {
 										joystick.SetActive (true);
 								}
@@ -260,7 +263,7 @@ public class SimpleGUI : MonoBehaviour
 			GameObject.Find ("pasted__polySurface2").GetComponent<BoxCollider> ().enabled = false;
 			GameObject.Find ("polySurface2").GetComponent<MeshRenderer> ().enabled = false;
 			GameObject.Find ("polySurface3").GetComponent<MeshRenderer> ().enabled = false;
-			Time.timeScale = 1;
+			Time.timeScale = 0;
 			joystick.SetActive (false);
 
 			GUI.DrawTexture (new Rect (Screen.width * 0.08f, Screen.height * 0.13f, Screen.width * 0.85f, Screen.width * 0.85f * 428 / 873), pauseBgTex);
