@@ -144,7 +144,7 @@ public class ZombieAITests
 	}
 
 	[Fact]
-	public void DamageIsOneAFrameInDualModeAndTwoInSingle ()
+	public void DamageIsSixtyASecondInDualModeAndTwiceThatInSingle ()
 	{
 		Play.Level ("True", "FatZombie1");
 		Close ();
@@ -157,6 +157,14 @@ public class ZombieAITests
 		SimpleGUI.MAX_HEALTH = 2;
 		Host.Frames (1);
 		Assert.True (SimpleGUI.gameover);
+		// The same second at 30 and at 120 frames a second takes the same health.
+		foreach (float rate in new[] { 30f, 120f }) {
+			Play.Level ("False", "FatZombie1");
+			Close ();
+			Engine.frameTime = 1 / rate;
+			Host.Wait (1);
+			Assert.Equal (880, SimpleGUI.MAX_HEALTH);
+		}
 	}
 
 	[Fact]

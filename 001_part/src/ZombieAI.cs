@@ -34,6 +34,7 @@ public class ZombieAI : MonoBehaviour {
 	bool playerHit = true;
 	bool isZombiehit;
 	int layermask = 1 << 10;
+	float damage; // health taken in range and not yet off MAX_HEALTH, which counts whole points
 	void Awake () {
 		//Referencing to our navmesh Agent
 		My_NMA = GetComponent (typeof(NavMeshAgent)) as NavMeshAgent;
@@ -116,18 +117,20 @@ public class ZombieAI : MonoBehaviour {
 					//AttackAnimation of the guard references all the variables and makes it animate.
 					animation [attackAnim.name].layer = 11;
 					animation.Play (attackAnim.name, PlayMode.StopAll);
-					// Health drops on every LateUpdate frame spent in range: 1 per frame in dual
-					// mode, 2 otherwise. If the setting is neither string, no damage is dealt.
+					// Health drops while in range: 60 a second (1 a frame at 60 frames a second) in
+					// dual mode, 120 otherwise. If the setting is neither string, no damage is dealt.
 					if(PlayerPrefs.GetString("DualMode") == "True")
 					{
-						SimpleGUI.MAX_HEALTH-=1;
+						damage += 60 * Time.deltaTime;
 						
 					}
 					if(PlayerPrefs.GetString("DualMode") == "False")
 					{
-						SimpleGUI.MAX_HEALTH-=2;
+						damage += 120 * Time.deltaTime;
 						
 					}
+					SimpleGUI.MAX_HEALTH -= (int)damage;
+					damage -= (int)damage;
 					if(SimpleGUI.MAX_HEALTH <= 0)
 					{
 						SimpleGUI.gameover = true;
