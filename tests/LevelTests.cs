@@ -227,6 +227,20 @@ public class CollisionTests
 	}
 
 	[Fact]
+	public void EveryKillCountsWhateverBulletsComeAfter ()
+	{
+		Play.Level ("False", "FatZombie1", "FemaleZombie1", "MaleZombie1");
+		Play.Kill ("FatZombie1");
+		Host.Wait (0.5f);
+		Play.Kill ("FemaleZombie1");
+		Host.Wait (1.5f);
+		Assert.Equal (2, collision.enemycount);
+		Object.Instantiate (Host.Find ("Bullet"));
+		Host.Frames (1);
+		Assert.Equal (2, collision.enemycount);
+	}
+
+	[Fact]
 	public void HeadHitKillsOnlyAZombieWhoseRootItKnows ()
 	{
 		Play.Level ("False", "FemaleZombie1", "MaleZombie1");

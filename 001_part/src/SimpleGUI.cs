@@ -78,6 +78,7 @@ public class SimpleGUI : MonoBehaviour
 		playerdeath = false;
 		missioncomplete = false;
 		victory = false;
+		collision.enemycount = 0;
 
 		smallrestartRect = new Rect (Screen.width * 0.12f, Screen.height * 0.41f, Screen.width * 0.18f, Screen.width * 0.18f * 80 / 240);
 		bigrestartRect = new Rect (Screen.width * 0.115f, Screen.height * 0.405f, Screen.width * 0.2f, Screen.width * 0.2f * 80 / 240);

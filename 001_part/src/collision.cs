@@ -65,19 +65,13 @@ public class collision : MonoBehaviour
 
 
     /// <summary>
-    /// Static, so it is one count shared by every instance of this component, and any instance's
-    /// Start resets it to 0 for all of them.
+    /// Static, so it is one count shared by every instance of this component; SimpleGUI resets it
+    /// to 0 when the level starts.
     /// </summary>
     public static int enemycount = 0;
     public AudioClip MaleDeath1, MaleDeath2, MaleDeath3;
     public AudioClip FemaleDeath1, FemaleDeath2, FemaleDeath3;
     public AudioClip fatdeath1, fatdeath2, fatdeath3;
-
-
-    void Start()
-    {
-        enemycount = 0;
-    }
 
 
     /// <summary>
@@ -425,14 +419,13 @@ public class collision : MonoBehaviour
 
 
     /// <summary>
-    /// Runs on a delay set by Invoke. It adds one kill, completes the mission once no object tagged
-    /// "Enemy" is left, then cancels every enemycountin call still pending on this component.
+    /// Runs on a delay set by Invoke, once for each kill. It adds one kill and completes the mission
+    /// once no object tagged "Enemy" is left.
     /// </summary>
     void enemycountin()
     {
         enemycount++;
         if (GameObject.FindWithTag("Enemy") == null)
             SimpleGUI.missioncomplete = true;
-        CancelInvoke("enemycountin");
     }
 }
