@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -99,6 +100,19 @@ public class WorldTests
 		Host.Wait (0.6f);
 		Assert.Equal ("60.0", Host.Find ("FPS").GetComponent<UnityEngine.UI.Text> ().text);
 		Assert.Equal (60, fpscsharp.fpsvalue);
+		// A device whose numbers use a decimal comma reads the same value.
+		var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone ();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = comma;
+		try {
+			Play.Level ("False");
+			Host.Wait (0.6f);
+			Assert.Equal (60, fpscsharp.fpsvalue);
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

@@ -64,7 +64,7 @@ public class fpscsharp : MonoBehaviour {
                 float fps = accum / (frames > 0 ? frames : 1);
 
                 // Update the String
-                sFPS = fps.ToString("f" + Mathf.Clamp(nbDecimal, 0, 10));
+                sFPS = fps.ToString("f" + Mathf.Clamp(nbDecimal, 0, 10), CultureInfo.InvariantCulture);
 
                 // Update the color
                 color = (fps >= 30) ? Color.green : ((fps > 10) ? Color.red : Color.yellow);
