@@ -126,6 +126,7 @@ public class mainmenu : MonoBehaviour
 			if (help_window1 || help_window2) {
 				help_window1 = false;
 				help_window2 = false;
+				manager.ShowBanner ();
 			} else if (isBgshow) {
 				isBgshow = false;
 			} else {
@@ -245,7 +246,8 @@ public class mainmenu : MonoBehaviour
 						if (GUI.Button (new Rect (Screen.width * 0.03f, Screen.height * 0.65f, Screen.width * 0.12f, Screen.width * 0.12f * 359 / 361), "", skin.customStyles [14])) {
 							PlayerPrefs.SetString ("SoundOn", "True");
 							PlayerPrefs.Save ();
-							audio.Play ();
+							if (!audio.isPlaying)
+								audio.Play ();
 						}
 					}
 					if (PlayerPrefs.GetString ("MusicOn") == "True") {

@@ -12,7 +12,7 @@ public class movement : MonoBehaviour {
 	void Update ()
 	{
 
-		// Moves 0.2 units each frame along the gaze, so speed follows the frame rate.
-		controller.Move(cameraobj.transform.forward*0.2f);
+		// Moves 12 units a second along the gaze: 0.2 a frame at 60 frames a second.
+		controller.Move(cameraobj.transform.forward*12f*Time.deltaTime);
 	}
 }

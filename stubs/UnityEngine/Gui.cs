@@ -94,8 +94,10 @@ namespace UnityEngine
 			Debug.Log (what + (sound ? sound.name : "none") + (AudioListener.volume == 0 || AudioListener.pause ? " (muted)" : ""));
 		}
 
-		public void Play () { Sound ("sound: ", clip); }
-		public void Stop () { Sound ("stop: ", clip); }
+		public bool isPlaying { get; private set; } //from Play until Stop: clips here have no length
+
+		public void Play () { isPlaying = true; Sound ("sound: ", clip); }
+		public void Stop () { isPlaying = false; Sound ("stop: ", clip); }
 		public void PlayOneShot (AudioClip sound, float volumeScale) { Sound ("sound: ", sound); }
 		public static void PlayClipAtPoint (AudioClip sound, Vector3 position) { Sound ("sound: ", sound); }
 	}
