@@ -131,8 +131,10 @@ public class MenuTests
 	public void SettingsToggleMusicAndSoundAndOkCloses ()
 	{
 		Host.Click (1000, 300);
-		Host.Click (600, 300);
-		Host.Click (600, 380);
+		// Both toggles, where they lie over the Play button under the panel.
+		Host.Click (480, 300);
+		Host.Click (480, 380);
+		Assert.Equal ("Menu", Application.loadedLevelName);
 		Assert.Equal ("False", PlayerPrefs.GetString ("MusicOn"));
 		Assert.Equal ("False", PlayerPrefs.GetString ("SoundOn"));
 		Host.Frames (1);

@@ -133,9 +133,9 @@ public class Menu : MonoBehaviour
         gyroOn = true;
         GUI.skin = mySkin;
 
-        // This is drawn in every state, the quit dialog included. Later draws paint over it. It
-        // loads scene index 1 of the build list.
-        if(GUI.Button(new Rect(Screen.width*0.26f,Screen.height*0.3f, Screen.height*0.25f,Screen.height*0.25f),"Play"))
+        // Later draws paint over it, and it takes no tap while a panel is open. It loads scene
+        // index 1 of the build list.
+        if(!isQuit && !Setting && !isBgshow && GUI.Button(new Rect(Screen.width*0.26f,Screen.height*0.3f, Screen.height*0.25f,Screen.height*0.25f),"Play"))
         {
             Application.LoadLevel(1);
         }
@@ -361,7 +361,6 @@ public class Menu : MonoBehaviour
     {
         if (PlayerPrefs.GetString("SoundOn") == "True")
         {
-            AudioSource.PlayClipAtPoint(buttonClick, transform.position);
             audio.PlayOneShot(buttonClick,1.0f);
         }
     }

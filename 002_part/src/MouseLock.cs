@@ -86,8 +86,7 @@ public class MouseLock : MonoBehaviour
         }
         else
         {
-            // Any touch inside the strip gates rotation, but the delta is always read from touch
-            // 0.
+            // The first touch inside the strip turns the object by its own delta.
             for (int i = 0; i < Input.touchCount; i++)
             {
                 if (rectRotate.Contains(Input.GetTouch(i).position))
@@ -97,8 +96,8 @@ public class MouseLock : MonoBehaviour
                         if (axes == RotationAxes.MouseXAndY)
                         {
 
-                            rotationX += Input.GetTouch(0).deltaPosition.x * sensitivityX;
-                            rotationY += Input.GetTouch(0).deltaPosition.y * sensitivityY;
+                            rotationX += Input.GetTouch(i).deltaPosition.x * sensitivityX;
+                            rotationY += Input.GetTouch(i).deltaPosition.y * sensitivityY;
 
                             rotationX = ClampAngle(rotationX, minimumX, maximumX);
                             rotationY = ClampAngle(rotationY, minimumY, maximumY);
@@ -116,7 +115,7 @@ public class MouseLock : MonoBehaviour
                         }
                         else if (axes == RotationAxes.MouseX)
                         {
-                            rotationX += Input.GetTouch(0).deltaPosition.x * sensitivityX;
+                            rotationX += Input.GetTouch(i).deltaPosition.x * sensitivityX;
                             rotationX = ClampAngle(rotationX, minimumX, maximumX);
                             Quaternion xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
                             transform.localRotation = originalRotation * xQuaternion;
@@ -128,7 +127,7 @@ public class MouseLock : MonoBehaviour
                         }
                         else
                         {
-                            rotationY += Input.GetTouch(0).deltaPosition.y * sensitivityY;
+                            rotationY += Input.GetTouch(i).deltaPosition.y * sensitivityY;
                             rotationY = ClampAngle(rotationY, minimumY, maximumY);
 
                             Quaternion yQuaternion = Quaternion.AngleAxis(-rotationY, Vector3.right);
@@ -140,6 +139,7 @@ public class MouseLock : MonoBehaviour
                             transform.localRotation = _quaternion;
                         }
                     }
+                    break;
                 }
             }
         }
