@@ -110,10 +110,10 @@ public class FPSPlayer : MonoBehaviour {
         void FixedUpdate () {
 		    // Looked up every fixed step, and the current weapon is taken from weaponOrder at
 		    // childNum.
-		    var ironsightsScript = GetComponent<Ironsights>() as Ironsights; //used to call reload conditions since regular ammo check stopped working
-		    var playerMove = GetComponent<FPSRigidBodyWalker>() as FPSRigidBodyWalker; //needed for sprint and reload conditions
-            var playerWeaponsScript = weaponObj.GetComponent<PlayerWeapons>() as PlayerWeapons; //need this to see if were switching classes
-		    var newWeaponCameraScript = (playerWeaponsScript.weaponOrder[playerWeaponsScript.childNum].GetComponent<WeaponBehavior>() as WeaponBehavior); //used to enable crosshair if pistol, enabled for all others
+		    var ironsightsScript = GetComponent<Ironsights>(); //used to call reload conditions since regular ammo check stopped working
+		    var playerMove = GetComponent<FPSRigidBodyWalker>(); //needed for sprint and reload conditions
+            var playerWeaponsScript = weaponObj.GetComponent<PlayerWeapons>(); //need this to see if were switching classes
+		    var newWeaponCameraScript = playerWeaponsScript.weaponOrder[playerWeaponsScript.childNum].GetComponent<WeaponBehavior>(); //used to enable crosshair if pistol, enabled for all others
 
             // In dual mode the player walks forward unless paused, won or dead, and stands still then.
             if (PlayerPrefs.GetString("DualMode")=="True")
@@ -197,7 +197,7 @@ public class FPSPlayer : MonoBehaviour {
 				//turn off weapons and mouselook so you can't shoot anything while level is loading
 				var componentsToTurnOff = transform.parent.transform.gameObject.GetComponentsInChildren<MonoBehaviour>();
 				for (int i=0; i < componentsToTurnOff.Length; i++) {
-					var monoBehaviour = componentsToTurnOff[i] as MonoBehaviour;
+					var monoBehaviour = componentsToTurnOff[i];
                     if (monoBehaviour)
                     {
                         monoBehaviour.enabled = false;
@@ -398,7 +398,7 @@ public class FPSPlayer : MonoBehaviour {
             shadow.transform.parent = Camera.main.transform.parent;
             var componentsToTurnOff = transform.parent.transform.gameObject.GetComponentsInChildren<MonoBehaviour>();
 			for (int i=0; i < componentsToTurnOff.Length; i++) {
-				var monoBehaviour = componentsToTurnOff[i] as MonoBehaviour;
+				var monoBehaviour = componentsToTurnOff[i];
 				if (monoBehaviour) {
 					monoBehaviour.enabled = false;
 				}

@@ -10,7 +10,7 @@ public class Ladder : MonoBehaviour {
 		void OnTriggerEnter(Collider other) {
 				// Looked up before the tag check, so playerObj must be assigned even when other
 				// colliders enter.
-				var playerMove = playerObj.GetComponent<FPSRigidBodyWalker>() as FPSRigidBodyWalker;
+				var playerMove = playerObj.GetComponent<FPSRigidBodyWalker>();
 				// Only the first Player entry sets climbing until an exit clears the flag.
 				if (triggerState == false) { 
 						if (other.gameObject.tag == "Player") {
@@ -21,7 +21,7 @@ public class Ladder : MonoBehaviour {
 		}
 
 		void OnTriggerExit(Collider other2) {
-				var playerMove = playerObj.GetComponent<FPSRigidBodyWalker>() as FPSRigidBodyWalker;
+				var playerMove = playerObj.GetComponent<FPSRigidBodyWalker>();
 				// Any Player-tagged collider leaving clears climbing, even if another is still
 				// inside.
 				if (other2.gameObject.tag == "Player") {

@@ -96,7 +96,7 @@ public class SimpleGUI : MonoBehaviour
 		
 		Time.timeScale = 1;
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		if (PlayerPrefs.GetString ("MusicOn") == "True" && PlayerPrefs.GetString ("SoundOn") == "True") {
 			audio.Play ();

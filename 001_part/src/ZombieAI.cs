@@ -37,11 +37,11 @@ public class ZombieAI : MonoBehaviour {
 	float damage; // health taken in range and not yet off MAX_HEALTH, which counts whole points
 	void Awake () {
 		//Referencing to our navmesh Agent
-		My_NMA = GetComponent (typeof(NavMeshAgent)) as NavMeshAgent;
+		My_NMA = GetComponent<NavMeshAgent> ();
 		My_NMA.stoppingDistance = 2.8f;
 
 		//Referencing to the transform of our guard
-		MyTransform = transform as Transform;
+		MyTransform = transform;
 
 		//Referencing to our player
 		Player = GameObject.FindGameObjectWithTag("Player");

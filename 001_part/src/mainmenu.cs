@@ -263,10 +263,10 @@ public class mainmenu : MonoBehaviour
 							PlayerPrefs.Save ();
 						}
 					}
-					if (GUI.Button (new Rect (MoreRect), "", skin.customStyles [16])) {
+					if (GUI.Button (MoreRect, "", skin.customStyles [16])) {
 						Application.OpenURL ("https://play.google.com/store/apps/developer?id=Example+Developer");
 					}
-					if (GUI.Button (new Rect (ShareRect), "", skin.customStyles [17])) {
+					if (GUI.Button (ShareRect, "", skin.customStyles [17])) {
 						SocialNetworks.ShareURL ("VR Zombies Warrior Shooter: ", "https://play.google.com/store/apps/details?id=com.example.zombies.warrior.shooter");
 					}
 					// The mode saved here is what prefernces reads when the game scene wakes.

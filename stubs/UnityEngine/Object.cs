@@ -99,7 +99,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T> () where T : Component { return components.OfType<T> ().FirstOrDefault (); }
-		public Component GetComponent (Type type) { return components.FirstOrDefault (type.IsInstanceOfType); }
 
 		public T AddComponent<T> () where T : Component, new()
 		{
@@ -132,7 +131,6 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T> () where T : Component { return owner.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return owner.GetComponent (type); }
 
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
