@@ -8,58 +8,45 @@ using UnityEngine;
 public class collision : MonoBehaviour
 {
     /// <summary>
-    /// Each zombie type has an "a" effect for body hits and a "b" effect for head hits; each parent
-    /// field holds the root that a head hit destroys.
+    /// Each zombie type has an "a" effect for body hits and a "b" effect for head hits.
     /// </summary>
     public GameObject fatzombie1a;
     public GameObject fatzombie1b;
-    GameObject fatparent1;
 
     public GameObject fatzombie2a;
     public GameObject fatzombie2b;
-    GameObject fatparent2;
 
     public GameObject fatzombie3a;
     public GameObject fatzombie3b;
-    GameObject fatparent3;
 
     public GameObject femalezombie1a;
     public GameObject femalezombie1b;
-    GameObject femaleparent1;
 
     public GameObject femalezombie2a;
     public GameObject femalezombie2b;
-    GameObject femaleparent2;
 
     public GameObject femalezombie3a;
     public GameObject femalezombie3b;
-    GameObject femaleparent3;
 
     public GameObject femalezombie4a;
     public GameObject femalezombie4b;
-    GameObject femaleparent4;
 
     public GameObject femalezombie5a;
     public GameObject femalezombie5b;
-    GameObject femaleparent5;
 
 
     public GameObject malezombie1a;
     public GameObject malezombie1b;
-    GameObject maleparent1;
 
     public GameObject malezombie2a;
     public GameObject malezombie2b;
-    GameObject maleparent2;
 
     public GameObject malezombie3a;
     public GameObject malezombie3b;
-    GameObject maleparent3;
 
 
     public GameObject malezombie4a;
     public GameObject malezombie4b;
-    GameObject maleparent4;
 
    
 
@@ -110,8 +97,7 @@ public class collision : MonoBehaviour
                 GameObject audio2 = (GameObject)Instantiate(fatzombie1b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
                 // Destroying the root removes the whole zombie hierarchy, not only the head
                 // collider.
-                fatparent1 = collision.transform.root.gameObject;
-                Destroy(fatparent1, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(fatdeath1, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -136,8 +122,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FatZombie2")
             {
                 GameObject audio4 = (GameObject)Instantiate(fatzombie2b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                fatparent2 = collision.transform.root.gameObject;
-                Destroy(fatparent2, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(fatdeath2, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -162,8 +147,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FatZombie3")
             {
                 GameObject audio6 = (GameObject)Instantiate(fatzombie3b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                fatparent3 = collision.transform.root.gameObject;
-                Destroy(fatparent3, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(fatdeath3, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -187,8 +171,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FemaleZombie1")
             {
                 GameObject audio8 = (GameObject)Instantiate(femalezombie1b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                femaleparent1 = collision.transform.root.gameObject;
-                Destroy(femaleparent1, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(FemaleDeath1, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -214,8 +197,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FemaleZombie2")
             {
                 GameObject audio10 = (GameObject)Instantiate(femalezombie2b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                femaleparent2 = collision.transform.root.gameObject;
-                Destroy(femaleparent2, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(FemaleDeath2, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -241,8 +223,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FemaleZombie3")
             {
                 GameObject audio12 = (GameObject)Instantiate(femalezombie3b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                femaleparent3 = collision.transform.root.gameObject;
-                Destroy(femaleparent3, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(FemaleDeath3, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -269,8 +250,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FemaleZombie4")
             {
                 GameObject audio14 = (GameObject)Instantiate(femalezombie4b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                femaleparent4 = collision.transform.root.gameObject;
-                Destroy(femaleparent4, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(FemaleDeath1, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -295,8 +275,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "FemaleZombie5")
             {
                 GameObject audio16 = (GameObject)Instantiate(femalezombie5b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                femaleparent5 = collision.transform.root.gameObject;
-                Destroy(femaleparent5, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(FemaleDeath2, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -322,8 +301,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "MaleZombie1")
             {
                 GameObject audio18 = (GameObject)Instantiate(malezombie1b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                maleparent1 = collision.transform.root.gameObject;
-                Destroy(maleparent1, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(MaleDeath1, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -352,8 +330,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "MaleZombie2")
             {
                 GameObject audio20 = (GameObject)Instantiate(malezombie2b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                maleparent2 = collision.transform.root.gameObject;
-                Destroy(maleparent2, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(MaleDeath2, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -378,8 +355,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "MaleZombie3")
             {
                 GameObject audio22 = (GameObject)Instantiate(malezombie3b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                maleparent3 = collision.transform.root.gameObject;
-                Destroy(maleparent3, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                 if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(MaleDeath3, transform.position);
                 Invoke("enemycountin", 1.5f);
@@ -405,8 +381,7 @@ public class collision : MonoBehaviour
             else if (contact.otherCollider.gameObject.name == "Bip01 Head" && collision.transform.root.gameObject.name == "MaleZombie4")
             {
                 GameObject audio24 = (GameObject)Instantiate(malezombie4b, collision.contacts[0].point, contact.otherCollider.gameObject.transform.rotation);
-                maleparent4 = collision.transform.root.gameObject;
-                Destroy(maleparent4, 0);
+                Destroy(collision.transform.root.gameObject, 0);
                if(PlayerPrefs.GetString("SoundOn")=="True")
                 AudioSource.PlayClipAtPoint(MaleDeath2, transform.position);
                 Invoke("enemycountin", 1.5f);

@@ -128,9 +128,6 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void  OnGUI()
     {
-        bool gyroOn;
-        // gyroOn is always true, so the check below only tests whether the gyro is enabled.
-        gyroOn = true;
         GUI.skin = mySkin;
 
         // Later draws paint over it, and it takes no tap while a panel is open. It loads scene
@@ -212,7 +209,7 @@ public class Menu : MonoBehaviour
 
                     // The unbraced if takes the whole if/else below, so without the gyro neither
                     // toggle is drawn here.
-                    if(Input.gyro.enabled ==gyroOn)
+                    if(Input.gyro.enabled)
                         if (PlayerPrefs.GetString("DualMode") == "True")
                         {
 
