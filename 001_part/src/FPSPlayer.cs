@@ -113,7 +113,7 @@ public class FPSPlayer : MonoBehaviour {
 		    var ironsightsScript = GetComponent<Ironsights>(); //used to call reload conditions since regular ammo check stopped working
 		    var playerMove = GetComponent<FPSRigidBodyWalker>(); //needed for sprint and reload conditions
             var playerWeaponsScript = weaponObj.GetComponent<PlayerWeapons>(); //need this to see if were switching classes
-		    var newWeaponCameraScript = playerWeaponsScript.weaponOrder[playerWeaponsScript.childNum].GetComponent<WeaponBehavior>(); //used to enable crosshair if pistol, enabled for all others
+		    var currentWeaponScript = playerWeaponsScript.weaponOrder[playerWeaponsScript.childNum].GetComponent<WeaponBehavior>(); //used to enable crosshair if pistol, enabled for all others
 
             // In dual mode the player walks forward unless paused, won or dead, and stands still then.
             if (PlayerPrefs.GetString("DualMode")=="True")
@@ -259,7 +259,7 @@ public class FPSPlayer : MonoBehaviour {
             //Anything that will trigger a animation that will interefere with crosshair aiming, interupt crosshair drawing
             if (ironsightsScript.reloading == true || zoomed) //reloading, zooming in magnification, or reloading
             {
-                if(newWeaponCameraScript.meleeSwingDelay == 0 && newWeaponCameraScript.unarmed != true)
+                if(currentWeaponScript.meleeSwingDelay == 0 && currentWeaponScript.unarmed != true)
                 {
                     if(crosshairVisibleState == true)
                     {
@@ -267,7 +267,7 @@ public class FPSPlayer : MonoBehaviour {
 
                 }
             }
-            else if ((newWeaponCameraScript.bulletsPerClip != newWeaponCameraScript.bulletsToReload && newWeaponCameraScript.reloadLastStartTime + newWeaponCameraScript.reloadLastTime < Time.time) || newWeaponCameraScript.bulletsPerClip == newWeaponCameraScript.bulletsToReload) //normal reload
+            else if ((currentWeaponScript.bulletsPerClip != currentWeaponScript.bulletsToReload && currentWeaponScript.reloadLastStartTime + currentWeaponScript.reloadLastTime < Time.time) || currentWeaponScript.bulletsPerClip == currentWeaponScript.bulletsToReload) //normal reload
             {
                 if ((crosshairVisibleState == false) && (zoomStopTime + 0.2 < Time.time))
                 {
@@ -275,7 +275,7 @@ public class FPSPlayer : MonoBehaviour {
             }
 
             //start doing raycasting and reseting raycasts to check for collisions
-            if (ironsightsScript.reloading == false && newWeaponCameraScript.lastReload == false && playerWeaponsScript.switching == false && playerMove.canRun == false && ((playerMove.sprintStopTime + 0.4f) < Time.time))
+            if (ironsightsScript.reloading == false && currentWeaponScript.lastReload == false && playerWeaponsScript.switching == false && playerMove.canRun == false && ((playerMove.sprintStopTime + 0.4f) < Time.time))
             {
                 RaycastHit hit;
 

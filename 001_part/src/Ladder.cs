@@ -20,11 +20,11 @@ public class Ladder : MonoBehaviour {
 				}
 		}
 
-		void OnTriggerExit(Collider other2) {
+		void OnTriggerExit(Collider other) {
 				var playerMove = playerObj.GetComponent<FPSRigidBodyWalker>();
 				// Any Player-tagged collider leaving clears climbing, even if another is still
 				// inside.
-				if (other2.gameObject.tag == "Player") {
+				if (other.gameObject.tag == "Player") {
 						triggerState = false;
 						playerMove.climbing = false;
 				}
