@@ -115,7 +115,7 @@ public class SimpleGUI : MonoBehaviour
 				}
 
 				currentHealth = 102;
-				MAX_HEALTH = 1000;
+				MAX_HEALTH = INITIAL_HEALTH;
 
 				if (PlayerPrefs.GetString ("DualMode") == "True") {
 						joystick.SetActive (false);
@@ -452,7 +452,7 @@ public class SimpleGUI : MonoBehaviour
 			newBarWidth = (currentHealth / 100)*btnHealthWidth / 1.23f;
 		} else {
 			currentHealth = MAX_HEALTH;
-			newBarWidth = (currentHealth / 1000)*btnHealthWidth / 1.23f;
+			newBarWidth = (currentHealth / INITIAL_HEALTH)*btnHealthWidth / 1.23f;
 		}
 
 		if (!victory && !playerdeath && !IsPause) {
